@@ -1,0 +1,14 @@
+namespace onlineShoppingStore.Models
+{
+    using System;
+    
+    public partial class cart
+    {
+        public Nullable<int> itemNum { get; set; }
+        public string image { get; set; }
+        public Nullable<int> price { get; set; }
+        public string desc { get; set; }
+        public string userName { get; set; }
+        public int Id { get; set; }
+    }
+}
