@@ -6,9 +6,7 @@ namespace onlineShoppingStore.Models
     {
         public Nullable<int> itemNum { get; set; }
         public string image { get; set; }
-        public Nullable<int> price { get; set; }
         public string desc { get; set; }
         public string userName { get; set; }
-        public int Id { get; set; }
     }
 }

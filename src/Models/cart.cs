@@ -2,7 +2,7 @@ using System;
 
 namespace onlineShoppingStore.Models
 {
-    public class cart
+    public partial class cart
     {
         public int Id { get; set; }
         public string user { get; set; }
