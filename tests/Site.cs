@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+
+// One visitor of the running site, with its own cookies.
+public class Site
+{
+    static readonly Uri address = new Uri(Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080/");
+    readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = address };
+
+    // The page a request ends on after its redirects, and what it shows.
+    public async Task<(string Path, string Body)> Get(string path)
+    {
+        return await Read(await client.GetAsync(path));
+    }
+
+    // Posts a form as a browser does, with the anti-forgery token of the page that holds it.
+    public async Task<(string Path, string Body)> Post(string page, string action, params (string, string)[] fields)
+    {
+        var form = await Get(page);
+        var token = Regex.Match(form.Body, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
+        var values = fields.Append(("__RequestVerificationToken", token)).Select(f => new KeyValuePair<string, string>(f.Item1, f.Item2));
+        return await Read(await client.PostAsync(action, new FormUrlEncodedContent(values)));
+    }
+
+    public async Task<string> SignUpAndLogIn(string user, string password)
+    {
+        await Post("/Home/register", "/Home/signup", ("user", user), ("password", password));
+        return (await Post("/Home/login", "/Home/validateLogin", ("user", user), ("password", password))).Path;
+    }
+
+    static async Task<(string Path, string Body)> Read(HttpResponseMessage response)
+    {
+        response.EnsureSuccessStatusCode();
+        return (response.RequestMessage.RequestUri.AbsolutePath, await response.Content.ReadAsStringAsync());
+    }
+}
