@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)] // the site keeps one cart for everybody
 
 // One visitor of the running site, with its own cookies.
 public class Site
@@ -31,6 +34,26 @@ public class Site
     {
         await Post("/Home/register", "/Home/signup", ("user", user), ("password", password));
         return (await Post("/Home/login", "/Home/validateLogin", ("user", user), ("password", password))).Path;
+    }
+
+    // Posts a product as the Admin's forms do, with an image named after it.
+    public async Task<(string Path, string Body)> PostProduct(string action, string desc, int price)
+    {
+        var form = new MultipartFormDataContent
+        {
+            { new StringContent("7"), "itemNum" },
+            { new StringContent(desc), "desc" },
+            { new StringContent(price.ToString()), "price" },
+            { new ByteArrayContent(Encoding.UTF8.GetBytes(desc)), "image", desc + ".png" },
+        };
+        return await Read(await client.PostAsync(action, form));
+    }
+
+    // The id in the link to action on the table row that shows desc.
+    public static string IdOf(string page, string desc, string action)
+    {
+        var row = page.Split("<tr>").Single(r => r.Contains(desc));
+        return Regex.Match(row, action + "/(\\d+)").Groups[1].Value;
     }
 
     static async Task<(string Path, string Body)> Read(HttpResponseMessage response)
