@@ -23,7 +23,7 @@ database -c "'DO \$\$ BEGIN IF NOT EXISTS (SELECT FROM pg_roles WHERE rolname = 
 if [ -z "$(database -tAc "'SELECT 1 FROM pg_database WHERE datname = '\''onlineShoppingStore'\'''")" ]; then
     database -c "'CREATE DATABASE \"onlineShoppingStore\" OWNER \"onlineShoppingStore\"'"
 fi
-PGPASSWORD=onlineShoppingStore psql -q -h 127.0.0.1 -U onlineShoppingStore onlineShoppingStore -f src/App_Data/schema.sql
+PGPASSWORD=onlineShoppingStore PGOPTIONS=--client-min-messages=warning psql -q -h 127.0.0.1 -U onlineShoppingStore onlineShoppingStore -f src/App_Data/schema.sql
 
 dotnet build src/onlineShoppingStore.csproj -nologo -v q
 
