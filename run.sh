@@ -15,13 +15,14 @@ if [ -n "$missing" ]; then
 fi
 
 service postgresql start >/dev/null
-database() { su postgres -c "psql -q -v ON_ERROR_STOP=1 $*"; }
+database() { runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 "$@"; }
 if [ "${1:-}" = test ]; then
-    database -c "'DROP DATABASE IF EXISTS \"onlineShoppingStore\"'"
+    database -c 'DROP DATABASE IF EXISTS "onlineShoppingStore"'
 fi
-database -c "'DO \$\$ BEGIN IF NOT EXISTS (SELECT FROM pg_roles WHERE rolname = '\''onlineShoppingStore'\'') THEN CREATE ROLE \"onlineShoppingStore\" LOGIN PASSWORD '\''onlineShoppingStore'\''; END IF; END \$\$'"
-if [ -z "$(database -tAc "'SELECT 1 FROM pg_database WHERE datname = '\''onlineShoppingStore'\'''")" ]; then
-    database -c "'CREATE DATABASE \"onlineShoppingStore\" OWNER \"onlineShoppingStore\"'"
+database -c "DO \$\$ BEGIN IF NOT EXISTS (SELECT FROM pg_roles WHERE rolname = 'onlineShoppingStore') THEN
+    CREATE ROLE \"onlineShoppingStore\" LOGIN PASSWORD 'onlineShoppingStore'; END IF; END \$\$"
+if [ -z "$(database -tAc "SELECT 1 FROM pg_database WHERE datname = 'onlineShoppingStore'")" ]; then
+    database -c 'CREATE DATABASE "onlineShoppingStore" OWNER "onlineShoppingStore"'
 fi
 PGPASSWORD=onlineShoppingStore PGOPTIONS=--client-min-messages=warning psql -q -h 127.0.0.1 -U onlineShoppingStore onlineShoppingStore -f src/App_Data/schema.sql
 
