@@ -1,4 +1,5 @@
 using System;
+using System.Net.Http;
 using System.Threading.Tasks;
 
 public class AdminTests
@@ -23,9 +24,19 @@ public class AdminTests
         Assert.Contains($"value=\"{desc}\"", (await site.Get($"/admin/Edit{kind}Item/{id}")).Body);
         Assert.Equal("/admin", (await site.PostProduct($"/admin/Update{item}Confirmed/{id}", "new" + desc, 130)).Path);
         Assert.Contains($"<td>new{desc}</td><td>130</td>", (await site.Get("/admin/Delete" + kind)).Body);
+        Assert.Equal("/admin", (await site.PostProduct($"/admin/Update{item}Confirmed/{id}", "kept" + desc, 140, "")).Path);
+        Assert.Contains($"<img src=\"/images/new{desc}.png\" width=\"100\" /></td><td>kept{desc}</td>", (await site.Get("/admin/Delete" + kind)).Body);
 
         Assert.Equal("/admin/edit", (await site.Get($"/admin/Delete{item}Item/{id}")).Path);
         Assert.DoesNotContain(desc, (await site.Get("/admin/Delete" + kind)).Body);
+    }
+
+    [Fact]
+    public async Task AFileThatIsNoImageIsNeitherSavedNorServed()
+    {
+        var desc = "notes" + Guid.NewGuid().ToString("N");
+        await Assert.ThrowsAsync<HttpRequestException>(() => site.PostProduct("/admin/addLaptop", desc, 120, desc + ".txt"));
+        await Assert.ThrowsAsync<HttpRequestException>(() => site.Get($"/images/{desc}.txt"));
     }
 
     [Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -36,15 +37,19 @@ public class Site
         return (await Post("/Home/login", "/Home/validateLogin", ("user", user), ("password", password))).Path;
     }
 
-    // Posts a product as the Admin's forms do, with an image named after it.
-    public async Task<(string Path, string Body)> PostProduct(string action, string desc, int price)
+    // Posts a product as the Admin's forms do, with an image named after it, or the file named image ("" sends none, as
+    // a browser does when no file is chosen).
+    public async Task<(string Path, string Body)> PostProduct(string action, string desc, int price, string image = null)
     {
+        image = image ?? desc + ".png";
+        var file = new ByteArrayContent(Encoding.UTF8.GetBytes(image == "" ? "" : desc));
+        file.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data") { Name = "\"image\"", FileName = $"\"{image}\"" };
         var form = new MultipartFormDataContent
         {
             { new StringContent("7"), "itemNum" },
             { new StringContent(desc), "desc" },
             { new StringContent(price.ToString()), "price" },
-            { new ByteArrayContent(Encoding.UTF8.GetBytes(desc)), "image", desc + ".png" },
+            file,
         };
         return await Read(await client.PostAsync(action, form));
     }

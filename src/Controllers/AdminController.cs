@@ -1,6 +1,7 @@
 using onlineShoppingStore.Models;
 using System;
 using System.IO;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 
@@ -73,7 +74,7 @@ namespace onlineShoppingStore.Controllers
             l.desc = Request["desc"];
             l.price_ = int.Parse(Request["price"]);
             HttpPostedFileBase fileBase = Request.Files["image"];
-            var filename = Path.GetFileName(fileBase.FileName);
+            var filename = imageName(fileBase);
             var path = Server.MapPath("/images/" +filename);
             fileBase.SaveAs(path);
             l.image = "/images/" + filename;
@@ -92,7 +93,7 @@ namespace onlineShoppingStore.Controllers
             l.price = int.Parse(Request["price"]);
 
             HttpPostedFileBase fileBase = Request.Files["image"];
-            var filename = Path.GetFileName(fileBase.FileName);
+            var filename = imageName(fileBase);
             var path = Server.MapPath("/images/" + filename);
             fileBase.SaveAs(path);
             l.image = "/images/" + filename;
@@ -112,7 +113,7 @@ namespace onlineShoppingStore.Controllers
             l.desc = Request["desc"];
             l.price = int.Parse(Request["price"]);
             HttpPostedFileBase fileBase = Request.Files["image"];
-            var filename = Path.GetFileName(fileBase.FileName);
+            var filename = imageName(fileBase);
             var path = Server.MapPath("/images/" + filename);
             fileBase.SaveAs(path);
             l.image = "/images/" + filename;
@@ -132,7 +133,7 @@ namespace onlineShoppingStore.Controllers
             l.desc = Request["desc"];
             l.price = int.Parse(Request["price"]);
             HttpPostedFileBase fileBase = Request.Files["image"];
-            var filename = Path.GetFileName(fileBase.FileName);
+            var filename = imageName(fileBase);
             var path = Server.MapPath("/images/" + filename);
             fileBase.SaveAs(path);
             l.image = "/images/" + filename;
@@ -153,7 +154,7 @@ namespace onlineShoppingStore.Controllers
             l.price = int.Parse(Request["price"]);
 
             HttpPostedFileBase fileBase = Request.Files["image"];
-            var filename = Path.GetFileName(fileBase.FileName);
+            var filename = imageName(fileBase);
             var path = Server.MapPath("/images/" + filename);
             fileBase.SaveAs(path);
             l.image = "/images/" + filename;
@@ -249,10 +250,15 @@ namespace onlineShoppingStore.Controllers
             d.desc = Request["desc"];
             d.price = int.Parse(Request["price"]);
             HttpPostedFileBase fileBase = Request.Files["image"];
-            var filename = Path.GetFileName(fileBase.FileName);
-            var path = Server.MapPath("/images/" + filename);
-            fileBase.SaveAs(path);
-            d.image = "/images/" + filename;
+            if (fileBase.ContentLength > 0)
+            {
+                var filename = imageName(fileBase);
+                var path = Server.MapPath("/images/" + filename);
+                fileBase.SaveAs(path);
+                d.image = "/images/" + filename;
+            }
+            else
+                d.image = d1.findDesktop(id).image;
             
             d1.updateDesktop(id ,d );
            
@@ -267,10 +273,15 @@ namespace onlineShoppingStore.Controllers
             c.desc = Request["desc"];
             c.price = int.Parse(Request["price"]);
             HttpPostedFileBase fileBase = Request.Files["image"];
-            var filename = Path.GetFileName(fileBase.FileName);
-            var path = Server.MapPath("/images/" + filename);
-            fileBase.SaveAs(path);
-            c.image = "/images/" + filename;
+            if (fileBase.ContentLength > 0)
+            {
+                var filename = imageName(fileBase);
+                var path = Server.MapPath("/images/" + filename);
+                fileBase.SaveAs(path);
+                c.image = "/images/" + filename;
+            }
+            else
+                c.image = c1.findClothes(id).image;
             c1.updateClothes(id,c);
             return RedirectToAction("Index", "admin");
         }
@@ -284,10 +295,15 @@ namespace onlineShoppingStore.Controllers
             f.desc = Request["desc"];
             f.price = int.Parse(Request["price"]);
             HttpPostedFileBase fileBase = Request.Files["image"];
-            var filename = Path.GetFileName(fileBase.FileName);
-            var path = Server.MapPath("/images/" + filename);
-            fileBase.SaveAs(path);
-            f.image = "/images/" + filename;
+            if (fileBase.ContentLength > 0)
+            {
+                var filename = imageName(fileBase);
+                var path = Server.MapPath("/images/" + filename);
+                fileBase.SaveAs(path);
+                f.image = "/images/" + filename;
+            }
+            else
+                f.image = f1.findFootWear(id).image;
             f1.updateFootWear(id,f );
             return RedirectToAction("Index", "admin");
         }
@@ -301,10 +317,15 @@ namespace onlineShoppingStore.Controllers
             l.desc = Request["desc"];
             l.price_ = int.Parse(Request["price"]);
             HttpPostedFileBase fileBase = Request.Files["image"];
-            var filename = Path.GetFileName(fileBase.FileName);
-            var path = Server.MapPath("/images/" + filename);
-            fileBase.SaveAs(path);
-            l.image = "/images/" + filename;
+            if (fileBase.ContentLength > 0)
+            {
+                var filename = imageName(fileBase);
+                var path = Server.MapPath("/images/" + filename);
+                fileBase.SaveAs(path);
+                l.image = "/images/" + filename;
+            }
+            else
+                l.image = l1.findLaptop(id).image;
            
             l1.updateLaptop(id,l);
             return RedirectToAction("Index", "admin");
@@ -319,13 +340,29 @@ namespace onlineShoppingStore.Controllers
             m.desc = Request["desc"];
             m.price = int.Parse(Request["price"]);
             HttpPostedFileBase fileBase = Request.Files["image"];
-            var filename = Path.GetFileName(fileBase.FileName);
-            var path = Server.MapPath("/images/" + filename);
-            fileBase.SaveAs(path);
-            m.image = "/images/" + filename;
+            if (fileBase.ContentLength > 0)
+            {
+                var filename = imageName(fileBase);
+                var path = Server.MapPath("/images/" + filename);
+                fileBase.SaveAs(path);
+                m.image = "/images/" + filename;
+            }
+            else
+                m.image = m1.findMobile(id).image;
            
             m1.updateMobile(id,m );
             return RedirectToAction("Index", "admin");
+        }
+
+        // The uploaded file's name, refused unless it ends as an image does: images/ is served as it stands.
+        static string imageName(HttpPostedFileBase fileBase)
+        {
+            var filename = Path.GetFileName(fileBase.FileName);
+            if (!new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp" }.Contains(Path.GetExtension(filename).ToLowerInvariant()))
+            {
+                throw new HttpException(400, "Not an image: " + filename);
+            }
+            return filename;
         }
 
         public ActionResult report()
