@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Web;
+using System.Web.Helpers;
 
 namespace onlineShoppingStore.Models
 {
@@ -8,12 +9,15 @@ namespace onlineShoppingStore.Models
         private Database1Entities3 db = new Database1Entities3();
         public void save(login l)
         {
+            l.password = Crypto.HashPassword(l.password);
             db.logins.Add(l);
             db.SaveChanges();
         }
         public bool isExist(login l)
         {
-            login a = db.logins.FirstOrDefault(x => x.user == l.user && x.password == l.password);
+            // A password saved before passwords were hashed (anything but the 68 characters of a hash) is compared as it stands.
+            login a = db.logins.Where(x => x.user == l.user).ToList()
+                .FirstOrDefault(x => x.password.Length == 68 ? Crypto.VerifyHashedPassword(x.password, l.password) : x.password == l.password);
             if (a != null)
             {
                 return true;
