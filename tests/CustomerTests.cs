@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 
 public class CustomerTests
@@ -31,14 +32,16 @@ public class CustomerTests
     }
 
     [Fact]
-    public async Task CheckOutBillsTheCartAndReportsIt()
+    public async Task CheckOutBillsTheCartAndReportsItOnce()
     {
+        Assert.Equal("/Home/login", (await site.Get("/customer/CheckOut")).Path);
         await site.SignUpAndLogIn(name, "pw");
         await site.Get("/customer/login");
         await AddToCart("Laptop", "laptop", "Laptop", 900);
         await AddToCart("Mobile", "mobile", "Mobile", 250);
         Assert.Contains("Total: 1150", (await site.Get("/customer/CheckOut")).Body);
-        Assert.Contains($"<td>{name}</td><td>1150</td>", (await site.Get("/admin/report")).Body);
+        Assert.Contains("Total: 0", (await site.Get("/customer/CheckOut")).Body);
+        Assert.Single(Regex.Matches((await site.Get("/admin/report")).Body, $"<td>{name}</td><td>1150</td>"));
     }
 
     [Theory]

@@ -95,6 +95,8 @@ namespace onlineShoppingStore.Controllers
 
         public ActionResult CheckOut()
         {
+            if (Session["name"] == null)
+                return RedirectToAction("login", "Home");
             List<cart> l = i1.getList();
             int? Bill = 0;
             foreach (cart i in l)
@@ -102,16 +104,22 @@ namespace onlineShoppingStore.Controllers
                 Bill = Bill + i.price;
             }
             ViewBag.x = Bill;
-            report r = new report();
-            r.bill = Bill;
-            r.userName = Session["name"].ToString();
-            r.date = DateTime.Now.ToString();
-            r1.addReport(r);
+            if (l.Count > 0)
+            {
+                report r = new report();
+                r.bill = Bill;
+                r.userName = Session["name"].ToString();
+                r.date = DateTime.Now.ToString();
+                r1.addReport(r);
+                i1.removeList();
+            }
             return View(l);
         }
 
         public ActionResult AddClothesToCart(int id)
         {
+            if (Session["name"] == null)
+                return RedirectToAction("login", "Home");
             String name = Session["name"].ToString();
             i1.addClothesToCart(name, id);
 
@@ -120,6 +128,8 @@ namespace onlineShoppingStore.Controllers
 
         public ActionResult AddDesktopToCart(int id)
         {
+            if (Session["name"] == null)
+                return RedirectToAction("login", "Home");
             String name = Session["name"].ToString();
             i1.addDesktopToCart(name, id);
             return RedirectToAction("ViewCart");
@@ -127,6 +137,8 @@ namespace onlineShoppingStore.Controllers
 
         public ActionResult AddLaptopToCart(int id)
         {
+            if (Session["name"] == null)
+                return RedirectToAction("login", "Home");
             String name = Session["name"].ToString();
             i1.addLaptopToCart(name, id);
 
@@ -135,6 +147,8 @@ namespace onlineShoppingStore.Controllers
 
         public ActionResult AddFootWearToCart(int id)
         {
+            if (Session["name"] == null)
+                return RedirectToAction("login", "Home");
             String name = Session["name"].ToString();
             i1.addFootWearToCart(name, id);
 
@@ -143,6 +157,8 @@ namespace onlineShoppingStore.Controllers
 
         public ActionResult AddMobileToCart(int id)
         {
+            if (Session["name"] == null)
+                return RedirectToAction("login", "Home");
             String name = Session["name"].ToString();
             i1.addMobileToCart(name, id);
 
