@@ -22,7 +22,8 @@ namespace onlineShoppingStore.Models
         public void deleteClothes(int id)
         {
             clothing c = db.clothings.Find(id);
-            db.clothings.Remove(c);
+            if (c != null)
+                db.clothings.Remove(c);
             db.SaveChanges();
         }
 

@@ -19,7 +19,8 @@ namespace onlineShoppingStore.Models
         public void deleteDesktop(int id)
         {
             desktop d = db.desktops.Find(id);
-            db.desktops.Remove(d);
+            if (d != null)
+                db.desktops.Remove(d);
             db.SaveChanges();
         }
         public desktop findDesktop(int id)

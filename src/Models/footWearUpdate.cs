@@ -19,7 +19,8 @@ namespace onlineShoppingStore.Models
         public void deleteFootWear(int id)
         {
             footWear d = db.footWears.Find(id);
-            db.footWears.Remove(d);
+            if (d != null)
+                db.footWears.Remove(d);
             db.SaveChanges();
         }
         public footWear findFootWear(int id)

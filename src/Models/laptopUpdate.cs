@@ -19,7 +19,8 @@ namespace onlineShoppingStore.Models
         public void deleteLaptop(int id)
         {
             laptop d = db.laptops.Find(id);
-            db.laptops.Remove(d);
+            if (d != null)
+                db.laptops.Remove(d);
             db.SaveChanges();
         }
         public laptop findLaptop(int id)

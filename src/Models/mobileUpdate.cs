@@ -19,7 +19,8 @@ namespace onlineShoppingStore.Models
         public void deleteMobile(int id)
         {
             mobile m = db.mobiles.Find(id);
-            db.mobiles.Remove(m);
+            if (m != null)
+                db.mobiles.Remove(m);
             db.SaveChanges();
         }
         public mobile findMobile(int id)
