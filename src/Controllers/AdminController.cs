@@ -358,7 +358,7 @@ namespace onlineShoppingStore.Controllers
         static string imageName(HttpPostedFileBase fileBase)
         {
             var filename = Path.GetFileName(fileBase.FileName);
-            if (!new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp" }.Contains(Path.GetExtension(filename).ToLowerInvariant()))
+            if (!new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp", ".webp" }.Contains(Path.GetExtension(filename).ToLowerInvariant()))
             {
                 throw new HttpException(400, "Not an image: " + filename);
             }
