@@ -31,8 +31,7 @@ namespace onlineShoppingStore.Models
         public bool checkUserName(string n)
         {
 
-            IQueryable<login> a = db.logins.Where(x => x.user == n);
-            if (a.Any())
+            if (db.logins.Where(x => x.user == n).Any())
             {
                 return true;
             }

@@ -29,8 +29,7 @@ namespace onlineShoppingStore.Models
 
         public clothing findClothes(int id)
         {
-            clothing c = db.clothings.Find(id);
-            return c;
+            return db.clothings.Find(id);
         }
 
         public void updateClothes(int id, clothing l1)

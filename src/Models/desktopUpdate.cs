@@ -25,8 +25,7 @@ namespace onlineShoppingStore.Models
         }
         public desktop findDesktop(int id)
         {
-            desktop d = db.desktops.Find(id);
-            return d;
+            return db.desktops.Find(id);
         }
         public void updateDesktop(int id, desktop l1)
         {
@@ -43,8 +42,7 @@ namespace onlineShoppingStore.Models
         }
         public List<desktop> getRangeList(int min, int max)
         {
-            List<desktop> l = db.desktops.Where(x => x.price >= min && x.price <= max).ToList();
-            return l.ToList();
+            return db.desktops.Where(x => x.price >= min && x.price <= max).ToList();
         }
     }
 }

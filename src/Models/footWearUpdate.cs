@@ -25,8 +25,7 @@ namespace onlineShoppingStore.Models
         }
         public footWear findFootWear(int id)
         {
-            footWear d = db.footWears.Find(id);
-            return d;
+            return db.footWears.Find(id);
         }
         public void updateFootWear(int id, footWear l1)
         {
@@ -43,9 +42,7 @@ namespace onlineShoppingStore.Models
         }
         public List<footWear> getRangeList(int min, int max)
         {
-            IQueryable<footWear> l = db.footWears.Where(x => x.price >= min && x.price <= max);
-
-            return l.ToList();
+            return db.footWears.Where(x => x.price >= min && x.price <= max).ToList();
         }
     }
 }

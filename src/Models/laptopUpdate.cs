@@ -25,8 +25,7 @@ namespace onlineShoppingStore.Models
         }
         public laptop findLaptop(int id)
         {
-            laptop d = db.laptops.Find(id);
-            return d;
+            return db.laptops.Find(id);
         }
         public void updateLaptop(int id, laptop l1)
         {
@@ -43,9 +42,7 @@ namespace onlineShoppingStore.Models
         }
         public List<laptop> getRangeList(int min, int max)
         {
-            IQueryable<laptop> l = db.laptops.Where(x => x.price_ >= min && x.price_ <= max);
-
-            return l.ToList();
+            return db.laptops.Where(x => x.price_ >= min && x.price_ <= max).ToList();
         }
     }
 }

@@ -25,8 +25,7 @@ namespace onlineShoppingStore.Models
         }
         public mobile findMobile(int id)
         {
-            mobile m = db.mobiles.Find(id);
-            return m;
+            return db.mobiles.Find(id);
         }
         public void updateMobile(int id,mobile l1)
         {
@@ -43,9 +42,7 @@ namespace onlineShoppingStore.Models
         }
         public List<mobile> getRangeList(int min,int max)
         {
-            IQueryable<mobile> l = db.mobiles.Where(x => x.price >= min && x.price <= max);
-
-            return l.ToList();
+            return db.mobiles.Where(x => x.price >= min && x.price <= max).ToList();
         }
     }
 }

@@ -14,9 +14,7 @@ namespace onlineShoppingStore.Models
         }
         public List<report> getList()
         {
-            List<report> l = db.reports.ToList();
-
-            return l;
+            return db.reports.ToList();
         }
     }
 }
