@@ -193,8 +193,7 @@ namespace onlineShoppingStore.Controllers
         }
         public ActionResult EditClothesItem(int id)
         {
-            clothing c = c1.findClothes(id);
-            return View(c);
+            return View(c1.findClothes(id));
         }
 
         public ActionResult DeleteDesktopItem(int id)
@@ -204,8 +203,7 @@ namespace onlineShoppingStore.Controllers
         }
         public ActionResult EditDesktopItem(int id)
         {
-            desktop d = d1.findDesktop(id);
-            return View(d);
+            return View(d1.findDesktop(id));
         }
 
         public ActionResult DeleteFootwearItem(int id)
@@ -215,8 +213,7 @@ namespace onlineShoppingStore.Controllers
         }
         public ActionResult EditFootwearItem(int id)
         {
-            footWear f = f1.findFootWear(id);
-            return View(f);
+            return View(f1.findFootWear(id));
         }
 
         public ActionResult DeleteLaptopItem(int id)
@@ -226,8 +223,7 @@ namespace onlineShoppingStore.Controllers
         }
         public ActionResult EditLaptopItem(int id)
         {
-            laptop l = l1.findLaptop(id);
-            return View(l);
+            return View(l1.findLaptop(id));
         }
 
         public ActionResult DeleteMobileItem(int id)
@@ -237,8 +233,7 @@ namespace onlineShoppingStore.Controllers
         }
         public ActionResult EditMobileItem(int id)
         {
-            mobile m = m1.findMobile(id);
-            return View(m);
+            return View(m1.findMobile(id));
         }
 
         [HttpPost]

@@ -58,9 +58,7 @@ namespace onlineShoppingStore.Controllers
                 
                 if (ModelState.IsValid)
                 {
-                    bool flag = i.isExist(u);
-
-                    if (flag)
+                    if (i.isExist(u))
                     {
                         if (u.user == "Admin")
                         {
@@ -93,8 +91,7 @@ namespace onlineShoppingStore.Controllers
 
         public JsonResult CheckUserName(string user)
         {
-            bool flag = i.checkUserName(user);
-            if (flag)
+            if (i.checkUserName(user))
             {
                 return Json(true,JsonRequestBehavior.AllowGet);
             }
