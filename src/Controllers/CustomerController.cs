@@ -103,7 +103,7 @@ namespace onlineShoppingStore.Controllers
             {
                 Bill = Bill + i.price;
             }
-            ViewBag.x = Bill;
+            ViewBag.bill = Bill;
             if (l.Count > 0)
             {
                 report r = new report();
